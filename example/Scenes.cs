@@ -49,7 +49,7 @@ public static class Scenes
             Make("BGM_" + i, typeof(AudioSource)).GetComponent<AudioSource>().clip = new AudioClip { name = "BGM_" + i };
             Make("bgS" + i);
         }
-        foreach (string name in new[] { "k_correct_j", "k_wrong_j", "bg_mountain_0", "bg_mountain_b", "bg_1_cloud1", "bg_1_cloudb", "A_1", "A_2", "A_3" })
+        foreach (string name in new[] { "k_correct_j", "k_wrong_j", "bg_mountain_0", "bg_mountain_b", "bg_1_cloud1", "bg_1_cloudb" })
         {
             Make(name, typeof(SpriteRenderer));
         }
@@ -67,6 +67,7 @@ public static class Scenes
             choice.transform.parent = choices.transform;
             // Between -1 and 0, so that nextQ's hide and normal both fire while no animation moves it.
             Tappable(choice, 4f * (i - 2), -0.5f, 2f, 2f);
+            Make("A_" + i, typeof(SpriteRenderer)).transform.parent = choice.transform;
         }
         Tappable(Make("text_hit"), 0f, 2.5f, 3f, 2f);
         Counters("c_", "w_");
