@@ -123,8 +123,12 @@ namespace UnityEngine
             foreach (GameObject o in Player.objects)
             {
                 BoxCollider box = o.GetComponent<BoxCollider>();
+                if (box == null)
+                {
+                    continue;
+                }
                 Vector3 at = o.transform.position;
-                if (box != null && at.z >= ray.origin.z && Math.Abs(ray.origin.x - at.x) <= box.size.x / 2 && Math.Abs(ray.origin.y - at.y) <= box.size.y / 2
+                if (at.z >= ray.origin.z && Math.Abs(ray.origin.x - at.x) <= box.size.x / 2 && Math.Abs(ray.origin.y - at.y) <= box.size.y / 2
                     && (nearest == null || at.z < nearest.position.z))
                 {
                     nearest = o.transform;

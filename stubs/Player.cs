@@ -46,10 +46,11 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            foreach (MonoBehaviour script in unstarted.ToArray())
+            MonoBehaviour[] fresh = unstarted.ToArray();
+            unstarted.Clear();
+            started.AddRange(fresh);
+            foreach (MonoBehaviour script in fresh)
             {
-                unstarted.Remove(script);
-                started.Add(script);
                 if (Call(script, "Start") is IEnumerator routine)
                 {
                     StartCoroutine(routine);
