@@ -12,8 +12,6 @@ public static class Scenes
     private static readonly Dictionary<string, int> Lengths = new Dictionary<string, int>
     {
         ["spriteImage"] = 10,
-        ["aniBGmountainSprite"] = 15,
-        ["aniBGcloudSprite"] = 15,
     };
 
     public static void Register()

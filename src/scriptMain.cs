@@ -12,9 +12,9 @@ public class scriptMain : MonoBehaviour{
 	public GameObject aniBGsky;
 	public Material[] aniBGskyMat = new Material[5];
 	public GameObject aniBGmountain;
-	public Sprite[] aniBGmountainSprite = new Sprite[6];
+	public Sprite[] aniBGmountainSprite = new Sprite[15];
 	public GameObject aniBGtunnel;
-	public Sprite[] aniBGcloudSprite = new Sprite[6];
+	public Sprite[] aniBGcloudSprite = new Sprite[15];
 	public GameObject wheel1;
 	public GameObject wheel2;
 	public GameObject wheel3;
@@ -42,7 +42,7 @@ public class scriptMain : MonoBehaviour{
 	private int saveCn;
 	private int saveWn;
 	private bool init = true;
-	private bool enableClick = true;
+	private bool enableClick = false;
 	private bool speedUp = false;
 	private bool speedDown = false;
 	private float bgSpeedMax = 4.0f;
@@ -203,6 +203,7 @@ public class scriptMain : MonoBehaviour{
 		eWheel1.transform.Rotate(Vector3.back * Time.deltaTime *  600f * bgSpeed);
 		eWheel2.transform.Rotate(Vector3.back * Time.deltaTime *  600f * bgSpeed);
 		eWheel3.transform.Rotate(Vector3.back * Time.deltaTime *  600f * bgSpeed);
+		eWheel4.transform.Rotate(Vector3.back * Time.deltaTime *  600f * bgSpeed);
 
 		// Texture offsets grow without bound. The floor moves 14 times faster than the sky to give
 		// parallax.

@@ -20,9 +20,9 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
 
     public UnityEngine.GameObject aniBGtunnel;
 
-    public UnityEngine.Sprite[] aniBGmountainSprite = new UnityEngine.Sprite[6];
+    public UnityEngine.Sprite[] aniBGmountainSprite = new UnityEngine.Sprite[15];
 
-    public UnityEngine.Sprite[] aniBGcloudSprite = new UnityEngine.Sprite[6];
+    public UnityEngine.Sprite[] aniBGcloudSprite = new UnityEngine.Sprite[15];
 
     public UnityEngine.Material[] aniBGgroundMat = new UnityEngine.Material[5];
 
@@ -61,7 +61,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
 
     private bool init = true;
 
-    private bool enableClick = true;
+    private bool enableClick = false;
 
     private bool speedUp = false;
 
@@ -140,6 +140,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         this.eWheel1.transform.Rotate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 600f * this.bgSpeed);
         this.eWheel2.transform.Rotate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 600f * this.bgSpeed);
         this.eWheel3.transform.Rotate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 600f * this.bgSpeed);
+        this.eWheel4.transform.Rotate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 600f * this.bgSpeed);
 
         //　地面の移動
         UnityEngine.Vector2 BGS = new UnityEngine.Vector2(UnityEngine.Time.deltaTime * this.bgSpeed * 1.4f, 0f);

@@ -89,7 +89,7 @@ public class scriptTitle : MonoBehaviour
 		GameObject gameObject = null;
 		RaycastHit hitInfo = default(RaycastHit);
 		object ray = null;
-		object screenRay = Camera.main.ScreenPointToRay(touch.position);
+		object screenRay = Camera.main.ScreenPointToRay(supportsMultiTouch ? (Vector3)touch.position : Input.mousePosition);
 		ray = screenRay;
 		if (Physics.Raycast((Ray)ray, out hitInfo))
 		{

@@ -45,7 +45,7 @@ namespace UnityEngine
         internal static Vector2 point;
         internal static KeyCode? held;
 
-        public static bool multiTouchEnabled => true;
+        public static bool multiTouchEnabled { get; set; } = true;
 
         public static int touchCount => tapped ? 1 : 0;
 

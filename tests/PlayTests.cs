@@ -22,6 +22,7 @@ public class PlayTests
     {
         Scenes.Register();
         Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+        Input.multiTouchEnabled = true;
         PlayerPrefs.SetInt("cNum", 0);
         PlayerPrefs.SetInt("wNum", 0);
     }
@@ -88,6 +89,11 @@ public class PlayTests
         Player.Run(0.28f);
         Assert.True(Said("scene main"));
         Assert.NotNull(GameObject.Find("scriptMain"));
+        // A phone without multi-touch: the click is read at the mouse's point.
+        Input.multiTouchEnabled = false;
+        Load("title");
+        Tap("but_play");
+        Assert.Equal(2, Count("sound clickSE"));
     }
 
     [Fact]
@@ -160,7 +166,14 @@ public class PlayTests
     [Fact]
     public void ATapOnTheQuestionSaysItsLetterAgain()
     {
-        scriptMain quiz = FirstQuestion();
+        // Before the first question is there, taps do nothing.
+        Load("main");
+        Tap("A1_col");
+        Tap("text_hit");
+        Assert.Equal(0, PlayerPrefs.GetInt("cNum"));
+        Assert.DoesNotContain(Player.Lines, line => line.Contains("sound voice_"));
+        Player.Run(4f);
+        scriptMain quiz = Quiz();
         Clear();
         Tap("text_hit");
         Assert.True(Said("sound voice_" + (char)('A' + quiz.alphabetQ)));
@@ -201,6 +214,9 @@ public class PlayTests
     public void TheEarlierScriptRebuildsTheSceneryAndMovesTheSkyOnARightAnswer()
     {
         Load("main_bu");
+        Tap("A1_col");
+        Tap("text_hit");
+        Assert.Equal(0, PlayerPrefs.GetInt("wNum"));
         Player.Run(3f);
         scriptMain_bu quiz = GameObject.Find("scriptMain_bu").GetComponent<scriptMain_bu>();
         string[] roots = { "bg_M", "bg_Mb", "bg_cloud", "bg_cloudb" };
@@ -215,6 +231,12 @@ public class PlayTests
             Assert.Equal(99, root.transform.childCount);
         }
         Assert.Equal(-10f, At("aniBGsky").y);
+        // Stage 3 draws its own sprites too.
+        Player.Run(1.5f);
+        Tap(Choice(quiz.answerQ, (int)quiz.alphabetQ, true));
+        Player.Run(2.1f);
+        Assert.Equal(99, GameObject.Find("bg_M").transform.childCount);
+        Assert.Equal(40f, At("aniBGsky").y);
     }
 
     [Fact]
