@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class scriptTitle : MonoBehaviour
@@ -44,8 +40,8 @@ public class scriptTitle : MonoBehaviour
 	{
 		if (Application.systemLanguage != SystemLanguage.Japanese)
 		{
-			(GameObject.Find("title_title").GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = locTitle;
-			(GameObject.Find("kanban_text_j").GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = locKanban;
+			GameObject.Find("title_title").GetComponent<SpriteRenderer>().sprite = locTitle;
+			GameObject.Find("kanban_text_j").GetComponent<SpriteRenderer>().sprite = locKanban;
 		}
 	}
 
@@ -86,25 +82,21 @@ public class scriptTitle : MonoBehaviour
 	public virtual void tapAction()
 	{
 		Vector3 hitPoint = default(Vector3);
-		GameObject gameObject = null;
+		GameObject hitObject = null;
 		RaycastHit hitInfo = default(RaycastHit);
-		object ray = null;
-		object screenRay = Camera.main.ScreenPointToRay(supportsMultiTouch ? (Vector3)touch.position : Input.mousePosition);
-		ray = screenRay;
-		if (Physics.Raycast((Ray)ray, out hitInfo))
+		Ray ray = Camera.main.ScreenPointToRay(supportsMultiTouch ? (Vector3)touch.position : Input.mousePosition);
+		if (Physics.Raycast(ray, out hitInfo))
 		{
 			hitPoint = hitInfo.point;
-			Transform transform = hitInfo.transform;
-			Component component = transform;
-			gameObject = component.gameObject;
-			string name = gameObject.name;
+			hitObject = hitInfo.transform.gameObject;
+			string name = hitObject.name;
 			if (name == "but_play")
 			{
 				// Cleared before the animation starts so further taps cannot restart the sound or
 				// the scene load.
 				enableClick = false;
 				playSE(clickSE, 1f);
-				(GameObject.Find("but_play_ani").GetComponent(typeof(Animator)) as Animator).SetTrigger("push");
+				GameObject.Find("but_play_ani").GetComponent<Animator>().SetTrigger("push");
 				StartCoroutine(playGame());
 			}
 		}
@@ -115,7 +107,7 @@ public class scriptTitle : MonoBehaviour
 		// The first wait lets the button's push animation play, and the second lets the Root
 		// "clear" transition finish. The main scene opens 0.8 s after the tap.
 		yield return new WaitForSeconds(0.4f);
-		(GameObject.Find("Root").GetComponent(typeof(Animator)) as Animator).SetTrigger("clear");
+		GameObject.Find("Root").GetComponent<Animator>().SetTrigger("clear");
 		yield return new WaitForSeconds(0.4f);
 		Application.LoadLevel("main");
 	}
@@ -140,9 +132,9 @@ public class scriptTitle : MonoBehaviour
 		int ones = score % 10;
 		int tens = (score % 100 - ones) / 10;
 		int hundreds = (score % 1000 - tens) / 100;
-		(GameObject.Find(RuntimeServices.op_Addition(objn, "_100")).GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = spriteImage[hundreds];
-		(GameObject.Find(RuntimeServices.op_Addition(objn, "_10")).GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = spriteImage[tens];
-		(GameObject.Find(RuntimeServices.op_Addition(objn, "_1")).GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sprite = spriteImage[ones];
+		GameObject.Find(objn + "_100").GetComponent<SpriteRenderer>().sprite = spriteImage[hundreds];
+		GameObject.Find(objn + "_10").GetComponent<SpriteRenderer>().sprite = spriteImage[tens];
+		GameObject.Find(objn + "_1").GetComponent<SpriteRenderer>().sprite = spriteImage[ones];
 	}
 
 	public virtual void playSE(AudioClip soundClip, float volume)
