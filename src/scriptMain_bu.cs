@@ -82,9 +82,9 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
     private float currentLerpTime = 0.0f;
 
     /// <summary>
-    /// Holds a boxed int from alphabetList, so it must be cast to int before indexing.
+    /// The index of the question letter in alphabet and abcVoice.
     /// </summary>
-    public object alphabetQ;
+    public int alphabetQ;
 
     /// <summary>
     /// Three indices into alphabet and abcVoice. After nextQ, exactly one of them equals alphabetQ.
@@ -240,7 +240,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
             {
                 // Tapping the question letter only replays its voice and animation. The answer
                 // stays open.
-                this.playSE(this.abcVoice[(int)this.alphabetQ], 1.0f);
+                this.playSE(this.abcVoice[this.alphabetQ], 1.0f);
                 UnityEngine.GameObject.Find("text_Question").GetComponent<UnityEngine.Animator>().SetTrigger("show");
                 this.enableClick = true;
             }
@@ -277,7 +277,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         this.playSE(this.abcVoice[this.answerQ[matoNum]], 1f);
 
         //　答え合わせ
-        if (object.Equals(this.answerQ[matoNum], this.alphabetQ))
+        if (this.answerQ[matoNum] == this.alphabetQ)
         {
             UnityEngine.GameObject.Find("A" + (matoNum + 1) + "_col").GetComponent<UnityEngine.Animator>().SetTrigger("jump");
             UnityEngine.GameObject.Find("enemy_1_still").GetComponent<UnityEngine.Animator>().SetTrigger("jump");
@@ -356,13 +356,13 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator nextQ()
     {
         this.alphabetQ = this.alphabetList();
-        this.answerQ = this.answerList((int)this.alphabetQ);
+        this.answerQ = this.answerList(this.alphabetQ);
 
         //　選択肢を英単語のみで構成する場合に、ランダムで選ばれないような対策
         bool checkAnsw = this.checkWord(this.answerQ[0], this.answerQ[1], this.answerQ[2]);
         while (checkAnsw)
         {
-            this.answerQ = this.answerList((int)this.alphabetQ);
+            this.answerQ = this.answerList(this.alphabetQ);
             checkAnsw = this.checkWord(this.answerQ[0], this.answerQ[1], this.answerQ[2]);
         }
 
@@ -372,7 +372,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         UnityEngine.GameObject.Find("A_1").GetComponent<UnityEngine.SpriteRenderer>().sprite = this.alphabet[this.answerQ[0]];
         UnityEngine.GameObject.Find("A_2").GetComponent<UnityEngine.SpriteRenderer>().sprite = this.alphabet[this.answerQ[1]];
         UnityEngine.GameObject.Find("A_3").GetComponent<UnityEngine.SpriteRenderer>().sprite = this.alphabet[this.answerQ[2]];
-        UnityEngine.GameObject.Find("text_Question").GetComponent<UnityEngine.SpriteRenderer>().sprite = this.alphabet[(int)this.alphabetQ];
+        UnityEngine.GameObject.Find("text_Question").GetComponent<UnityEngine.SpriteRenderer>().sprite = this.alphabet[this.alphabetQ];
 
         // Hide is triggered only for choices that are still raised. A button already below -1 gets
         // no second trigger.
@@ -420,7 +420,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         // The letter is shown and spoken before taps reopen, so the child hears the question
         // first.
         UnityEngine.GameObject.Find("text_Question").GetComponent<UnityEngine.Animator>().SetTrigger("show");
-        this.playSE(this.abcVoice[(int)this.alphabetQ], 1f);
+        this.playSE(this.abcVoice[this.alphabetQ], 1f);
         yield return new UnityEngine.WaitForSeconds(0.2f);
         this.enableClick = true;
     }
@@ -524,10 +524,10 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         bgCloudRootb.transform.parent = UnityEngine.GameObject.Find("bg_mountain").transform;
         bgCloudRootb.transform.localPosition = new UnityEngine.Vector3(9.65f, 2.7f, 35f);
         bgCloudRootb.transform.localScale = new UnityEngine.Vector3(1f, 1f, 1f);
-        this.bgRepeatM(UnityEngine.GameObject.Find("bg_mountain_0"), bgMountainRoot, 100, new UnityScript.Lang.Array(this.aniBGmountainSprite), false, stageNo);
-        this.bgRepeatM(UnityEngine.GameObject.Find("bg_mountain_b"), bgMountainRootb, 100, new UnityScript.Lang.Array(this.aniBGmountainSprite), false, stageNo);
-        this.bgRepeatM(UnityEngine.GameObject.Find("bg_1_cloud1"), bgCloudRoot, 100, new UnityScript.Lang.Array(this.aniBGcloudSprite), true, stageNo);
-        this.bgRepeatM(UnityEngine.GameObject.Find("bg_1_cloudb"), bgCloudRootb, 100, new UnityScript.Lang.Array(this.aniBGcloudSprite), true, stageNo);
+        this.bgRepeatM(UnityEngine.GameObject.Find("bg_mountain_0"), bgMountainRoot, 100, this.aniBGmountainSprite, false, stageNo);
+        this.bgRepeatM(UnityEngine.GameObject.Find("bg_mountain_b"), bgMountainRootb, 100, this.aniBGmountainSprite, false, stageNo);
+        this.bgRepeatM(UnityEngine.GameObject.Find("bg_1_cloud1"), bgCloudRoot, 100, this.aniBGcloudSprite, true, stageNo);
+        this.bgRepeatM(UnityEngine.GameObject.Find("bg_1_cloudb"), bgCloudRootb, 100, this.aniBGcloudSprite, true, stageNo);
         UnityEngine.Vector3 skyPos = this.aniBGsky.transform.localPosition;
         // Stage 1 puts the sky at y = -60 and stage 5 at y = 140, a 50-unit step per stage.
         skyPos.y = -110 + stageNo * 50;
@@ -536,7 +536,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         this.aniBGground.GetComponent<UnityEngine.Renderer>().material = this.aniBGgroundMat[stageNo - 1];
     }
 
-    public virtual void bgRepeatM(UnityEngine.GameObject bgObj, UnityEngine.GameObject rootObj, int repeatNo, UnityScript.Lang.Array aniSprite, bool yMove, int stageNum)
+    public virtual void bgRepeatM(UnityEngine.GameObject bgObj, UnityEngine.GameObject rootObj, int repeatNo, UnityEngine.Sprite[] aniSprite, bool yMove, int stageNum)
     {
         float horizontal = 0f;
         float vertical = 0f;
@@ -565,7 +565,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
             newObject.name = "bg_mountain_" + count;
             // Each stage picks from its own block of three sprites. Stage 1 draws indices 0 to 2
             // and stage 2 draws 3 to 5, since the upper bound of Range is exclusive.
-            newObject.GetComponent<UnityEngine.SpriteRenderer>().sprite = (UnityEngine.Sprite)aniSprite[UnityEngine.Random.Range((stageNum - 1) * 3, stageNum * 3)];
+            newObject.GetComponent<UnityEngine.SpriteRenderer>().sprite = aniSprite[UnityEngine.Random.Range((stageNum - 1) * 3, stageNum * 3)];
         }
     }
 

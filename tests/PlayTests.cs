@@ -222,7 +222,7 @@ public class PlayTests
         string[] roots = { "bg_M", "bg_Mb", "bg_cloud", "bg_cloudb" };
         GameObject[] before = roots.Select(GameObject.Find).ToArray();
         Assert.Equal(-60f, At("aniBGsky").y);
-        Tap(Choice(quiz.answerQ, (int)quiz.alphabetQ, true));
+        Tap(Choice(quiz.answerQ, quiz.alphabetQ, true));
         Player.Run(2.1f);
         for (int i = 0; i < roots.Length; i++)
         {
@@ -233,7 +233,7 @@ public class PlayTests
         Assert.Equal(-10f, At("aniBGsky").y);
         // Stage 3 draws its own sprites too.
         Player.Run(1.5f);
-        Tap(Choice(quiz.answerQ, (int)quiz.alphabetQ, true));
+        Tap(Choice(quiz.answerQ, quiz.alphabetQ, true));
         Player.Run(2.1f);
         Assert.Equal(99, GameObject.Find("bg_M").transform.childCount);
         Assert.Equal(40f, At("aniBGsky").y);
