@@ -150,7 +150,7 @@ public class scriptMain : MonoBehaviour{
 
 	}
 
-	//---------------- tapAction --------------
+	//---------------- Update --------------
 	public void Update () {
 
 	//------------mouse------

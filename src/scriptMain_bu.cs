@@ -143,10 +143,10 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
         this.eWheel4.transform.Rotate(UnityEngine.Vector3.back * UnityEngine.Time.deltaTime * 600f * this.bgSpeed);
 
         //　地面の移動
-        UnityEngine.Vector2 BGS = new UnityEngine.Vector2(UnityEngine.Time.deltaTime * this.bgSpeed * 1.4f, 0f);
-        UnityEngine.Vector2 BGS2 = new UnityEngine.Vector2(UnityEngine.Time.deltaTime * this.bgSpeed * 0.1f, 0f);
-        this.aniBGsky.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = this.aniBGsky.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset + BGS2;
-        this.aniBGground.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = this.aniBGground.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset + BGS;
+        UnityEngine.Vector2 groundOffset = new UnityEngine.Vector2(UnityEngine.Time.deltaTime * this.bgSpeed * 1.4f, 0f);
+        UnityEngine.Vector2 skyOffset = new UnityEngine.Vector2(UnityEngine.Time.deltaTime * this.bgSpeed * 0.1f, 0f);
+        this.aniBGsky.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = this.aniBGsky.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset + skyOffset;
+        this.aniBGground.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset = this.aniBGground.GetComponent<UnityEngine.Renderer>().material.mainTextureOffset + groundOffset;
 
         //　山の移動
         float bgM = this.aniBGmountain.transform.localPosition.x + -40 * UnityEngine.Time.deltaTime * this.bgSpeed;
@@ -170,7 +170,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
 
         //　アニメーションスピード可変
         float lerpValue;
-        if (this.speedUp == true)
+        if (this.speedUp)
         {
             this.currentLerpTime += UnityEngine.Time.deltaTime;
             if (this.currentLerpTime > this.lerpTime)
@@ -191,7 +191,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
             }
         }
 
-        if (this.speedDown == true)
+        if (this.speedDown)
         {
             this.currentLerpTime += UnityEngine.Time.deltaTime;
             if (this.currentLerpTime > this.lerpTime)
@@ -540,7 +540,7 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
     {
         float horizontal = 0f;
         float vertical = 0f;
-        float randamScale = 0f;
+        float randomScale = 0f;
         // Counting from 1 means repeatNo 100 gives 99 copies. Each copy sits 2 to 12 units to the
         // right of the one before it.
         for (int count = 1; count < repeatNo; count++)
@@ -557,9 +557,9 @@ public class scriptMain_bu : UnityEngine.MonoBehaviour
                 vertical = 0f;
             }
 
-            randamScale = UnityEngine.Random.Range(0.6f, 1f);
+            randomScale = UnityEngine.Random.Range(0.6f, 1f);
             newObject.transform.localPosition = new UnityEngine.Vector3(horizontal, vertical, 0f);
-            newObject.transform.localScale = new UnityEngine.Vector3(randamScale, randamScale, 1f);
+            newObject.transform.localScale = new UnityEngine.Vector3(randomScale, randomScale, 1f);
             // Copies are renamed bg_mountain_1 and up. The template bg_mountain_0 keeps its name,
             // so Find still returns it on the next stage change.
             newObject.name = "bg_mountain_" + count;
