@@ -17,11 +17,11 @@ public static class Scenes
     public static void Register()
     {
         Player.Scenes["title"] = Title;
-        Player.Scenes["main"] = () => Main(typeof(scriptMain));
+        Player.Scenes["main"] = () => Quiz(typeof(scriptMain));
         Player.Scenes["main_bu"] = () =>
         {
             Make("bg_mountain");
-            Main(typeof(scriptMain_bu));
+            Quiz(typeof(scriptMain_bu));
         };
     }
 
@@ -36,7 +36,7 @@ public static class Scenes
         Script(typeof(scriptTitle));
     }
 
-    private static void Main(Type script)
+    private static void Quiz(Type script)
     {
         foreach (string name in new[] { "h_player", "h_enemy", "h_nigi1", "h_nigi2" })
         {
